@@ -1,0 +1,21 @@
+using UnityEngine;
+
+/// <summary>
+/// Start and Update are empty, so this component does nothing at runtime.
+/// </summary>
+public class MenuMaster : MonoBehaviour
+{
+	
+
+		private void Start ()
+		{
+				
+		}
+	
+
+		private void Update ()
+		{
+		
+				
+		}
+}
