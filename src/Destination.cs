@@ -184,8 +184,7 @@ public class Destination : MonoBehaviour
                 }
                 else if (MenuManager.LevelNo == 10)
                 {
-                    // LevelNo has only ten entries, indices 0 to 9, so index 10 is out of range.
-                    transform.position = LevelNo[10].transform.position;
+                    transform.position = LevelNo[0].transform.position;
                 }
                 else
                 {

@@ -52,14 +52,14 @@ public class FCController : MonoBehaviour {
         // Climbing needs the stick past 0.7 and lifts by at most 0.5 units per second, only below
         // altitude 2. Gravity is switched back on only past -0.9; in between, the last gravity
         // setting stays.
-        if (HeightDistfloat >= 0.7)
+        if (HeightDistfloat >= 0.7f)
         {
             rigid.useGravity = false;
             if (Altitude < 2)
                 
                 transform.Translate(0, heightDist * Time.deltaTime, 0);
         }
-        else if (HeightDistfloat <= -0.9)
+        else if (HeightDistfloat <= -0.9f)
         {
             rigid.useGravity = true;
         }

@@ -63,9 +63,9 @@ public class MusicManager : MonoBehaviour
 			MusicOn.gameObject.SetActive (true);
 			MusicOff.gameObject.SetActive (false);
 			
-			// Pause is used rather than Stop, so playback resumes from where it left off.
-			if (GetComponent<AudioSource> ().isPlaying) {
-				GetComponent<AudioSource> ().Pause ();
+			if (!GetComponent<AudioSource> ().isPlaying) {
+				
+				GetComponent<AudioSource> ().Play ();
 			}
 
 			
@@ -76,9 +76,9 @@ public class MusicManager : MonoBehaviour
 			MusicOff.gameObject.SetActive (true);
 
 			
-			if (!GetComponent<AudioSource> ().isPlaying) {
-				
-				GetComponent<AudioSource> ().Play ();
+			// Pause is used rather than Stop, so playback resumes from where it left off.
+			if (GetComponent<AudioSource> ().isPlaying) {
+				GetComponent<AudioSource> ().Pause ();
 			}
 			
 		}
