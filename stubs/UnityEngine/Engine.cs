@@ -45,7 +45,8 @@ namespace UnityEngine
             (held, next) = (next, new HashSet<KeyCode>());
             Time.deltaTime = 0.02f * Time.timeScale;
             clock += Time.deltaTime;
-            for (var starting = Live().Where(b => !b.started).ToList(); starting.Count > 0; starting = Live().Where(b => !b.started).ToList())
+            List<MonoBehaviour> starting;
+            while ((starting = Live().Where(b => !b.started).ToList()).Count > 0)
             {
                 foreach (var script in starting)
                 {
