@@ -97,10 +97,10 @@ namespace UnityEngine
         /// <summary>Calls the method, private or public, on each of this object's scripts.</summary>
         public void SendMessage(string methodName, object value = null)
         {
-            var receivers = components.OfType<MonoBehaviour>().Where(b => b.Method(methodName) != null).ToList();
-            foreach (var script in receivers)
+            var receivers = components.OfType<MonoBehaviour>().Select(b => (script: b, method: b.Method(methodName)))
+                .Where(r => r.method != null).ToList();
+            foreach (var (script, method) in receivers)
             {
-                var method = script.Method(methodName);
                 method.Invoke(script, method.GetParameters().Length == 0 ? null : new[] { value });
             }
             if (receivers.Count == 0)
