@@ -145,7 +145,7 @@ public class Destination : MonoBehaviour
             {
                 LandButton.gameObject.SetActive(true);
                 DestinationAchieved = true;
-                // The drop-off for level N is marker N+1, which is index N.
+                // The drop-off for level N is marker N+1, which is index N; level 10 wraps to marker 1.
                 if(MenuManager.LevelNo == 1)
                 {
                     transform.position = LevelNo[1].transform.position;
