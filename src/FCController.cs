@@ -29,7 +29,7 @@ public class FCController : MonoBehaviour {
 
     void FixedUpdate()
     {
-        float TrunSpefloat = InputManager.GetAxis("Joystick0", "Horizontal");
+        float TurnSpeedfloat = InputManager.GetAxis("Joystick0", "Horizontal");
         float Speedfloat = InputManager.GetAxis("Joystick2", "Vertical");
         float HeightDistfloat = InputManager.GetAxis("Joystick1", "Up");
         Speed = Speedfloat * Aceleration;
@@ -43,7 +43,7 @@ public class FCController : MonoBehaviour {
             anim.GetComponent<Animator>().SetFloat("speed", Speedfloat);
         }
         // A full stick deflection turns the car at 34 degrees per second.
-        TrunSpeed = TrunSpefloat * 34.0f;
+        TrunSpeed = TurnSpeedfloat * 34.0f;
         if (TrunSpeed != 0)
         {
             anim.GetComponent<Animator>().SetFloat("steer", TrunSpeed);
@@ -67,7 +67,6 @@ public class FCController : MonoBehaviour {
 
     void Update()
     {
-        Vector3 fwd = transform.TransformDirection(Vector3.down);
         // Altitude is the ray distance to the ground below, up to 100 units; with no hit, the last
         // value is kept.
         if(Physics.Raycast(transform.position, -Vector3.up, out hit, 100))
