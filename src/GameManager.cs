@@ -19,11 +19,11 @@ public class GameManager : MonoBehaviour {
     /// Latch: 1 until the first game-over or complete screen, then 2, so that screen's ad and
     /// analytics run only once per scene load.
     /// </summary>
-    int ab;
+    int adLatch;
 	// Use this for initialization
 	void Start () 
     {
-        ab = 1;
+        adLatch = 1;
         AdmobAd.Instance().LoadInterstitialAd(true);
         if (GoogleAnalytics.instance)
         {
@@ -59,11 +59,11 @@ public class GameManager : MonoBehaviour {
                 Time.timeScale = 0;
                 break;
             case "GameOver":
-                if(ab==1)
+                if(adLatch==1)
                 {
                     AdmobAd.Instance().LoadInterstitialAd(true);
                     AdmobAd.Instance().ShowInterstitialAd();
-                    ab = 2;
+                    adLatch = 2;
                     // Loads a fresh interstitial after showing one, so that a later show has an ad
                     // ready.
                     AdmobAd.Instance().LoadInterstitialAd(true);
@@ -81,11 +81,11 @@ public class GameManager : MonoBehaviour {
                 Time.timeScale = 0;
                 break;
             case "ComplerPanel":
-                if (ab == 1)
+                if (adLatch == 1)
                 {
                     AdmobAd.Instance().LoadInterstitialAd(true);
                     AdmobAd.Instance().ShowInterstitialAd();
-                    ab = 2;
+                    adLatch = 2;
                     AdmobAd.Instance().LoadInterstitialAd(true);
                     if (GoogleAnalytics.instance)
                     {
@@ -120,18 +120,18 @@ public class GameManager : MonoBehaviour {
     public void CamChange()
     {
         Debug.Log("CAm");
-        GameObject a = GameObject.FindGameObjectWithTag("MainCamera");
+        GameObject mainCamera = GameObject.FindGameObjectWithTag("MainCamera");
         // Switches between the two camera scripts. If both are disabled, nothing changes.
-        if(a.GetComponent<RCCCarCamera>().enabled)
+        if(mainCamera.GetComponent<RCCCarCamera>().enabled)
         {
-            a.GetComponent<RCCCarCamera>().enabled = false;
-            a.GetComponent<MouseCam>().enabled = true;
+            mainCamera.GetComponent<RCCCarCamera>().enabled = false;
+            mainCamera.GetComponent<MouseCam>().enabled = true;
 
         }
-        else if(a.GetComponent<MouseCam>().enabled)
+        else if(mainCamera.GetComponent<MouseCam>().enabled)
         {
-            a.GetComponent<RCCCarCamera>().enabled = true;
-            a.GetComponent<MouseCam>().enabled = false;
+            mainCamera.GetComponent<RCCCarCamera>().enabled = true;
+            mainCamera.GetComponent<MouseCam>().enabled = false;
         }
 
     }
