@@ -36,14 +36,14 @@ public class Destination : MonoBehaviour
         // car where the scene placed it.
         if(MenuManager.LevelNo==1)
         {
-			Vector3 a=LevelNo[0].transform.position +new Vector3(2.2f,0,0);
-			Instantiate(males,a , Quaternion.identity);
+			Vector3 passengerPosition=LevelNo[0].transform.position +new Vector3(2.2f,0,0);
+			Instantiate(males,passengerPosition , Quaternion.identity);
 			transform.position = LevelNo[0].transform.position;
         }
        else if(MenuManager.LevelNo==2)
         {
-			Vector3 a=LevelNo[1].transform.position +new Vector3(2.2f,0,0);
-			Instantiate(males,a , Quaternion.identity);
+			Vector3 passengerPosition=LevelNo[1].transform.position +new Vector3(2.2f,0,0);
+			Instantiate(males,passengerPosition , Quaternion.identity);
             PlayerCar.transform.position = LevelNo[0].transform.position;
             transform.position = LevelNo[1].transform.position;
 
@@ -51,57 +51,57 @@ public class Destination : MonoBehaviour
 
         else if(MenuManager.LevelNo ==3)
         {
-			Vector3 a=LevelNo[2].transform.position +new Vector3(3,0,0);
-			Instantiate(males,a , transform.rotation);
+			Vector3 passengerPosition=LevelNo[2].transform.position +new Vector3(3,0,0);
+			Instantiate(males,passengerPosition , transform.rotation);
             PlayerCar.transform.position = LevelNo[1].transform.position;
             transform.position = LevelNo[2].transform.position;
         }
         else if(MenuManager.LevelNo == 4)
         {
-			Vector3 a=LevelNo[3].transform.position +new Vector3(3,0,0);
-			Instantiate(males,a , transform.rotation);
+			Vector3 passengerPosition=LevelNo[3].transform.position +new Vector3(3,0,0);
+			Instantiate(males,passengerPosition , transform.rotation);
             PlayerCar.transform.position = LevelNo[2].transform.position;
             transform.position = LevelNo[3].transform.position;
         }
         else if(MenuManager.LevelNo ==5)
         {
-			Vector3 a=LevelNo[4].transform.position +new Vector3(3,0,0);
-			Instantiate(males,a , transform.rotation);
+			Vector3 passengerPosition=LevelNo[4].transform.position +new Vector3(3,0,0);
+			Instantiate(males,passengerPosition , transform.rotation);
             PlayerCar.transform.position = LevelNo[3].transform.position;
             transform.position = LevelNo[4].transform.position;
         }
         else if (MenuManager.LevelNo == 6)
         {
-			Vector3 a=LevelNo[5].transform.position +new Vector3(3,0,0);
-			Instantiate(males,a , transform.rotation);
+			Vector3 passengerPosition=LevelNo[5].transform.position +new Vector3(3,0,0);
+			Instantiate(males,passengerPosition , transform.rotation);
             PlayerCar.transform.position = LevelNo[4].transform.position;
             transform.position = LevelNo[5].transform.position;
         }
         else if (MenuManager.LevelNo == 7)
         {
-			Vector3 a=LevelNo[6].transform.position +new Vector3(3,0,0);
-			Instantiate(males,a , transform.rotation);
+			Vector3 passengerPosition=LevelNo[6].transform.position +new Vector3(3,0,0);
+			Instantiate(males,passengerPosition , transform.rotation);
             PlayerCar.transform.position = LevelNo[5].transform.position;
             transform.position = LevelNo[6].transform.position;
         }
         else if(MenuManager.LevelNo == 8)
         {
-			Vector3 a=LevelNo[7].transform.position +new Vector3(3,0,0);
-			Instantiate(males,a , transform.rotation);
+			Vector3 passengerPosition=LevelNo[7].transform.position +new Vector3(3,0,0);
+			Instantiate(males,passengerPosition , transform.rotation);
             PlayerCar.transform.position = LevelNo[6].transform.position;
             transform.position = LevelNo[7].transform.position;
         }
         else if (MenuManager.LevelNo == 9)
         {
-			Vector3 a=LevelNo[8].transform.position +new Vector3(3,0,0);
-			Instantiate(males,a , transform.rotation);
+			Vector3 passengerPosition=LevelNo[8].transform.position +new Vector3(3,0,0);
+			Instantiate(males,passengerPosition , transform.rotation);
             PlayerCar.transform.position = LevelNo[7].transform.position;
             transform.position = LevelNo[8].transform.position;
         }
         else if (MenuManager.LevelNo == 10)
         {
-			Vector3 a=LevelNo[9].transform.position +new Vector3(3,0,0);
-			Instantiate(males,a , transform.rotation);
+			Vector3 passengerPosition=LevelNo[9].transform.position +new Vector3(3,0,0);
+			Instantiate(males,passengerPosition , transform.rotation);
             PlayerCar.transform.position = LevelNo[8].transform.position;
             transform.position = LevelNo[9].transform.position;
         }
